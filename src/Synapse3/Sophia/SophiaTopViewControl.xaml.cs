@@ -1742,6 +1742,9 @@ namespace Ixtelin.Synapse3.Sophia
             SophiaProfile sophiaProfile = new SophiaProfile();
             sophiaProfile.DeviceProfile = objProfile;
             sophiaProfile.ProfileNameLocal = objProfile.Name;
+            objMappingClient = new MappingClient();
+            objKeyMappingList = objMappingClient.GetMappings(objProfile.ProfileId);
+            GetKeyMappings(sophiaProfile.GetSetButtonGroup, false);
 
             ((SophiaVM)datacontext).GetSophia.SelectedProfile = sophiaProfile;
             ((SophiaVM)datacontext).SelectedProfile = sophiaProfile;
@@ -2486,6 +2489,9 @@ namespace Ixtelin.Synapse3.Sophia
                 SophiaProfile sophiaProfile = new SophiaProfile();
                 sophiaProfile.DeviceProfile = objSophiaProfile.DeviceProfile;
                 sophiaProfile.ProfileNameLocal = objSophiaProfile.DeviceProfile.Name;
+                objMappingClient = new MappingClient();
+                objKeyMappingList = objMappingClient.GetMappings(objSophiaProfile.DeviceProfile.ProfileId);
+                GetKeyMappings(sophiaProfile.GetSetButtonGroup, false);
 
                 ((SophiaVM)datacontext).GetSophia.SelectedProfile = sophiaProfile;
                 ((SophiaVM)datacontext).SelectedProfile = sophiaProfile;

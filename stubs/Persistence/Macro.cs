@@ -5,8 +5,7 @@ namespace Contract.MacroLib
 {
     using System;
     using System.Collections.Generic;
-    using System.IO;
-    using System.Xml.Serialization;
+    using Contract.Common;
 
     public class Macro
     {
@@ -22,15 +21,7 @@ namespace Contract.MacroLib
         /// </summary>
         public List<Macro> GetAllNameAndIdOnly()
         {
-            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Macros.xml");
-            if (!File.Exists(file))
-            {
-                return new List<Macro>();
-            }
-            using (FileStream stream = File.OpenRead(file))
-            {
-                return (List<Macro>)new XmlSerializer(typeof(List<Macro>)).Deserialize(stream);
-            }
+            return DataFile.Read("Macros.xml", new List<Macro>());
         }
     }
 }

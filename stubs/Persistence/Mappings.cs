@@ -7,7 +7,7 @@ namespace Contract.MappingsLib
     using System;
     using System.Collections.Generic;
     using System.IO;
-    using System.Xml.Serialization;
+    using Contract.Common;
 
     public enum MouseInput { None, Left, Middle, Right, ScrollUp, ScrollDown, SideFrwd, SideBack }
 
@@ -143,15 +143,7 @@ namespace Contract.MappingsLib
         /// </summary>
         public Mappings GetMappings(Guid profileId)
         {
-            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Mappings", profileId + ".xml");
-            if (!File.Exists(file))
-            {
-                return new Mappings();
-            }
-            using (FileStream stream = File.OpenRead(file))
-            {
-                return (Mappings)new XmlSerializer(typeof(Mappings)).Deserialize(stream);
-            }
+            return DataFile.Read(Path.Combine("Mappings", profileId + ".xml"), new Mappings());
         }
     }
 }

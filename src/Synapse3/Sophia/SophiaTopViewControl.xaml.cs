@@ -2275,30 +2275,28 @@ namespace Ixtelin.Synapse3.Sophia
                                     }
                                 }
                                 MacrosConfigrationModel objMacrosConfigrationModel = new MacrosConfigrationModel();
-                                // Only the repeat count is taken from the stored mapping. The
-                                // playback branches below compare against the option of the
-                                // freshly created model and write into the mapping, not into the
-                                // model.
+                                // The repeat count and the playback option are taken from the
+                                // stored mapping.
                                 objMacrosConfigrationModel.RepeatCount = objMapping.MacroGroup.RepeatCount;
-                                if (objMacrosConfigrationModel.SelectedPlybackOption.Option == UtilityFunctions.GetStringValue(PlayBackOptionsEnum.RepeatToggle))
+                                if (objMapping.MacroGroup.MacroPlaybackOption == MacroPlaybackOption.RepeatToggle)
                                 {
-                                    objMapping.MacroGroup.MacroPlaybackOption = MacroPlaybackOption.RepeatToggle;
+                                    objMacrosConfigrationModel.SelectedPlybackOption.Option = UtilityFunctions.GetStringValue(PlayBackOptionsEnum.RepeatToggle);
                                 }
-                                else if (objMacrosConfigrationModel.SelectedPlybackOption.Option == UtilityFunctions.GetStringValue(PlayBackOptionsEnum.OnceOnPress))
+                                else if (objMapping.MacroGroup.MacroPlaybackOption == MacroPlaybackOption.OnceOnPress)
                                 {
-                                    objMapping.MacroGroup.MacroPlaybackOption = MacroPlaybackOption.OnceOnPress;
+                                    objMacrosConfigrationModel.SelectedPlybackOption.Option = UtilityFunctions.GetStringValue(PlayBackOptionsEnum.OnceOnPress);
                                 }
-                                else if (objMacrosConfigrationModel.SelectedPlybackOption.Option == UtilityFunctions.GetStringValue(PlayBackOptionsEnum.WhileHolding))
+                                else if (objMapping.MacroGroup.MacroPlaybackOption == MacroPlaybackOption.WhileHolding)
                                 {
-                                    objMapping.MacroGroup.MacroPlaybackOption = MacroPlaybackOption.WhileHolding;
+                                    objMacrosConfigrationModel.SelectedPlybackOption.Option = UtilityFunctions.GetStringValue(PlayBackOptionsEnum.WhileHolding);
                                 }
-                                else if (objMacrosConfigrationModel.SelectedPlybackOption.Option == UtilityFunctions.GetStringValue(PlayBackOptionsEnum.OnceOnRelease))
+                                else if (objMapping.MacroGroup.MacroPlaybackOption == MacroPlaybackOption.OnceOnRelease)
                                 {
-                                    objMapping.MacroGroup.MacroPlaybackOption = MacroPlaybackOption.OnceOnRelease;
+                                    objMacrosConfigrationModel.SelectedPlybackOption.Option = UtilityFunctions.GetStringValue(PlayBackOptionsEnum.OnceOnRelease);
                                 }
-                                else if (objMacrosConfigrationModel.SelectedPlybackOption.Option == UtilityFunctions.GetStringValue(PlayBackOptionsEnum.WhileHoldingRepeat))
+                                else if (objMapping.MacroGroup.MacroPlaybackOption == MacroPlaybackOption.WhileHoldingRepeat)
                                 {
-                                    objMapping.MacroGroup.MacroPlaybackOption = MacroPlaybackOption.WhileHoldingRepeat;
+                                    objMacrosConfigrationModel.SelectedPlybackOption.Option = UtilityFunctions.GetStringValue(PlayBackOptionsEnum.WhileHoldingRepeat);
                                 }
 
                                 buttonModels.FirstOrDefault().ButtonAssignmentModel = objMacrosConfigrationModel;
